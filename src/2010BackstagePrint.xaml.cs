@@ -1,6 +1,5 @@
 using TransitionCommon;
 using System.Windows.Controls;
-using Infusion.Silverlight.Controls.DataVisualization.WordCloud;
 using System;
 using System.Windows;
 using System.Windows.Resources;
