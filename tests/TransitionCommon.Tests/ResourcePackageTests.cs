@@ -81,10 +81,15 @@ namespace TransitionCommon.Tests
                 .Where(element => element.Attribute(X + "Name") != null && element.Name.NamespaceName == "clr-namespace:WordTransitionHelper")
                 .ToDictionary(element => (string)element.Attribute(X + "Name"), element => element.Name.LocalName);
 
+            // A sequence is found by the name of the 2003 item clicked.
+            HashSet<string> items2003 = new HashSet<string>(new[] { "RootMenuToolbar", "StandardToolbar", "FormattingToolbar", "QuestionToolbar" }
+                .SelectMany(bar => XDocument.Load(Resource("XML/" + bar + ".xml")).Descendants().Where(element => element.Name != "Menu").Select(element => (string)element.Attribute("Name"))));
+
             List<TransitionSequence> sequences = ShippedSequences();
             Assert.NotEmpty(sequences);
             foreach (TransitionSequence sequence in sequences)
             {
+                Assert.Contains(sequence.Name, items2003);
                 Assert.NotEmpty(sequence.Steps);
                 foreach (TransitionStep step in sequence.Steps)
                 {
