@@ -114,5 +114,49 @@ namespace TransitionCommon.Tests
             Assert.Equal(sequences[0].Steps.Select(step => step.ToString()), copied[0].Steps.Select(step => step.ToString()));
             Assert.Empty(copied.Last().Steps);
         }
+        static Dictionary<string, string> ConfigUris()
+        {
+            return XDocument.Load(Resource("Config.xml")).Root.Elements("XML").ToDictionary(xml => (string)xml.Attribute("Name"), xml => (string)xml.Attribute("Uri"));
+        }
+
+        [Fact]
+        public void EveryXmlNameTheCodeAsksForIsInConfigAndEveryPathItNamesIsPackaged()
+        {
+            Dictionary<string, string> uris = ConfigUris();
+            List<string> names = CodeMatches("GetXMLURI\\(\"(\\w+)\"\\)").Concat(CodeMatches("(?:Init\\(|UpdateButtonToolBar\\(ref \\w+, )\"(\\w+)\"")).ToList();
+            Assert.Contains("RootMenuToolbar", names);
+            Assert.Contains("QuestionToolbar", names);
+            foreach (string name in names)
+            {
+                Assert.True(uris.ContainsKey(name), name);
+                Assert.True(File.Exists(Resource(uris[name])), uris[name]);
+            }
+
+            List<string> paths = CodeMatches("(?:GetIcon\\(|new Uri\\()\"([\\w/.]+)\"").Where(path => path != "Resources.zip").ToList();
+            paths.Add((string)XDocument.Load(Resource("Config.xml")).Root.Attribute("Strings"));
+            Assert.Contains("XML/Sequences.xml", paths);
+            foreach (string path in paths)
+                Assert.True(File.Exists(Resource(path)), path);
+        }
+
+        /// <summary>Localize throws on an Items name that FindItem cannot find in the view.</summary>
+        [Fact]
+        public void EveryItemOfA2010ViewIsNamedInThatView()
+        {
+            Dictionary<string, string> uris = ConfigUris();
+            int views = 0;
+            foreach (string file in Directory.GetFiles(Src, "*.cs"))
+            {
+                string code = File.ReadAllText(file);
+                Match xmlName = Regex.Match(code, "GetXMLURI\\(\"(2010\\w+)\"\\)");
+                if (!xmlName.Success)
+                    continue;
+                views++;
+                HashSet<string> names = NamesInView(Regex.Match(code, "partial class (\\w+)").Groups[1].Value);
+                foreach (XElement item in XDocument.Load(Resource(uris[xmlName.Groups[1].Value])).Root.Elements("Item"))
+                    Assert.True(names.Contains((string)item.Attribute("Name")), xmlName.Groups[1].Value + ": " + (string)item.Attribute("Name"));
+            }
+            Assert.Equal(9, views);
+        }
     }
 }
