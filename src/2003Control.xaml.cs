@@ -100,7 +100,7 @@ namespace WordTransitionHelper
             toolbar.VerticalAlignment = System.Windows.VerticalAlignment.Top;
             toolbar.HorizontalAlignment = hortAlign;
             toolbar.Margin = margin;
-            Word2003.Children.Add((FrameworkElement)toolbar);
+            Word2003.Children.Add(toolbar);
 
             toolbar.Init(barName, culture);
             toolbar.Load();
