@@ -54,7 +54,7 @@ namespace TransitionCommon
             return image;
         }
 
-        static Stream GetStream(string uri)
+        internal static Stream GetStream(string uri)
         {
             return Application.GetResourceStream(ResourceZIP, new Uri(uri, UriKind.Relative)).Stream;
         }

@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -49,8 +48,7 @@ namespace TransitionCommon
 
         protected XElement LoadBar()
         {
-            Uri uri = new Uri(ConfigManager.GetXMLURI(barName), UriKind.Relative);
-            return XDocument.Load(Application.GetResourceStream(ConfigManager.ResourceZIP, uri).Stream).Root;
+            return XDocument.Load(ConfigManager.GetStream(ConfigManager.GetXMLURI(barName))).Root;
         }
 
         /// <summary>
